@@ -21,12 +21,9 @@ public class wordBuilder : MonoBehaviour
 
     public void Start()
     {
+        letter.pinNumber = 0;
+        Time.timeScale = 1;
         letters.GetComponent<Text>().text = ".";//start playwindow with a point char
-        for (int i = 0; i < amountLetter; i++) // loop the array by amount of iterations
-        {
-            Letterz[i] = Instantiate(letters) as GameObject;
-            Letterz[i].transform.SetParent(lettersSection.transform, false);
-        }
         if (amountLetter == 2)
         { // different colors for each amount
             background.GetComponent<SpriteRenderer>().sprite = backgrounds[0];
@@ -98,6 +95,11 @@ public class wordBuilder : MonoBehaviour
             letters.GetComponent<Text>().color = new Color(0.2f, 0.3f, 0.4f, 1f);
             score.GetComponent<Text>().color = new Color(0.2f, 0.3f, 0.4f, 1f);
             scoreT.GetComponent<Text>().color = new Color(0.2f, 0.3f, 0.4f, 1f);
+        }
+        for (int i = 0; i < amountLetter; i++) // loop the array by amount of iterations
+        {
+            Letterz[i] = Instantiate(letters) as GameObject;
+            Letterz[i].transform.SetParent(lettersSection.transform, false);
         }
     }
     public void Pause()
