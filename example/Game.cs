@@ -95,7 +95,7 @@ public static class Game
         player = new GameObject("player") { tag = "Player" }.AddComponent<Collider2D>();
         for (int amount = 2; amount <= 9; amount++)
         {
-            var length = Button("" + amount, null).AddComponent<addLetternumber>();
+            var length = new GameObject("" + amount).AddComponent<addLetternumber>();
             length.letternumberAmount = amount;
             buttons[length.gameObject.name] = (length.gameObject, length.setLetterNumber);
         }
