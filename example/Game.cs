@@ -12,6 +12,7 @@ public static class Game
     public static List<letter> falling = new List<letter>(); // the letters falling now, numbered from 1
     static GameObject letterPrefab;
     static Collider2D player;
+    static TextAsset wordList = new TextAsset { text = File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "words.txt")) }; // an asset, read once
 
     public static void Main()
     {
@@ -72,7 +73,7 @@ public static class Game
         }
         var camera = new GameObject("Main Camera") { tag = "MainCamera" };
         var builder = camera.AddComponent<wordBuilder>();
-        camera.AddComponent<WordListDictionary>().wordList = new TextAsset { text = File.ReadAllText(Path.Combine(System.AppContext.BaseDirectory, "words.txt")) };
+        camera.AddComponent<WordListDictionary>().wordList = wordList;
         builder.letters = Prefab("slot");
         builder.letters.AddComponent<Text>();
         builder.Letterz = new GameObject[9];
