@@ -22,103 +22,103 @@ public class letter : MonoBehaviour
         {
             pinLetter = LetterArray[4];
         }
-        else if (random > 171 && random < 301)
+        else if (random >= 171 && random < 301)
         {
             pinLetter = LetterArray[19];
         }
-        else if (random > 301 && random < 417)
+        else if (random >= 301 && random < 417)
         {
             pinLetter = LetterArray[0];
         }
-        else if (random > 417 && random < 527)
+        else if (random >= 417 && random < 527)
         {
             pinLetter = LetterArray[14];
         }
-        else if (random > 527 && random < 631)
+        else if (random >= 527 && random < 631)
         {
             pinLetter = LetterArray[8];
         }
-        else if (random > 631 && random < 730)
+        else if (random >= 631 && random < 730)
         {
             pinLetter = LetterArray[13];
         }
-        else if (random > 730 && random < 820)
+        else if (random >= 730 && random < 820)
         {
             pinLetter = LetterArray[18];
         }
-        else if (random > 820 && random < 906)
+        else if (random >= 820 && random < 906)
         {
             pinLetter = LetterArray[17];
         }
-        else if (random > 906 && random < 990)
+        else if (random >= 906 && random < 990)
         {
             pinLetter = LetterArray[7];
         }
-        else if (random > 990 && random < 1051)
+        else if (random >= 990 && random < 1051)
         {
             pinLetter = LetterArray[3];
         }
-        else if (random > 1051 && random < 1108)
+        else if (random >= 1051 && random < 1108)
         {
             pinLetter = LetterArray[11];
         }
-        else if (random > 1108 && random < 1149)
+        else if (random >= 1108 && random < 1149)
         {
             pinLetter = LetterArray[20];
         }
-        else if (random > 1149 && random < 1188)
+        else if (random >= 1149 && random < 1188)
         {
             pinLetter = LetterArray[2];
         }
-        else if (random > 1188 && random < 1225)
+        else if (random >= 1188 && random < 1225)
         {
             pinLetter = LetterArray[12];
         }
-        else if (random > 1225 && random < 1258)
+        else if (random >= 1225 && random < 1258)
         {
             pinLetter = LetterArray[5];
         }
-        else if (random > 1258 && random < 1288)
+        else if (random >= 1258 && random < 1288)
         {
             pinLetter = LetterArray[24];
         }
-        else if (random > 1288 && random < 1318)
+        else if (random >= 1288 && random < 1318)
         {
             pinLetter = LetterArray[22];
         }
-        else if (random > 1318 && random < 1347)
+        else if (random >= 1318 && random < 1347)
         {
             pinLetter = LetterArray[6];
         }
-        else if (random > 1347 && random < 1373)
+        else if (random >= 1347 && random < 1373)
         {
             pinLetter = LetterArray[15];
         }
-        else if (random > 1373 && random < 1394)
+        else if (random >= 1373 && random < 1394)
         {
             pinLetter = LetterArray[1];
         }
-        else if (random > 1394 && random < 1410)
+        else if (random >= 1394 && random < 1410)
         {
             pinLetter = LetterArray[21];
         }
-        else if (random > 1410 && random < 1420)
+        else if (random >= 1410 && random < 1420)
         {
             pinLetter = LetterArray[10];
         }
-        else if (random > 1420 && random < 1423)
+        else if (random >= 1420 && random < 1423)
         {
             pinLetter = LetterArray[23];
         }
-        else if (random > 1423 && random < 1425)
+        else if (random >= 1423 && random < 1425)
         {
             pinLetter = LetterArray[16];
         }
-        else if (random > 1425 && random < 1427)
+        else if (random >= 1425 && random < 1427)
         {
             pinLetter = LetterArray[9];
         }
-        else if (random > 1427 && random < 1430)
+        else if (random >= 1427 && random < 1430)
         {
             pinLetter = LetterArray[25];
         }
