@@ -149,8 +149,8 @@ public class letter : MonoBehaviour
     {   //loop throug all the pinned letters and concatanate between themm building a word
         for (int i = 0; i < pinNumber; i++)
         {
-            string child1 = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<wordBuilder>().Letterz[i].GetComponentInChildren<Text>().text;
-            wordToCheck = wordToCheck + child1;
+            string slotLetter = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<wordBuilder>().Letterz[i].GetComponentInChildren<Text>().text;
+            wordToCheck = wordToCheck + slotLetter;
         }
         wordToCheck = Regex.Replace(wordToCheck, @"( )+", "");
         string check = wordToCheck.ToLower();
