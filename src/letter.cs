@@ -153,8 +153,7 @@ public class letter : MonoBehaviour
             wordToCheck = wordToCheck + slotLetter;
         }
         wordToCheck = Regex.Replace(wordToCheck, @"( )+", "");
-        string check = wordToCheck.ToLower();
-        GameObject.FindGameObjectWithTag("MainCamera").GetComponent<WordListDictionary>().wordToCheck = check;
+        GameObject.FindGameObjectWithTag("MainCamera").GetComponent<WordListDictionary>().wordToCheck = wordToCheck.ToLower();
 
         GameObject.FindGameObjectWithTag("MainCamera").GetComponent<WordListDictionary>().check();
     }
